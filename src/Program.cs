@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace SelteTia
+{
+    static class Program
+    {
+        private static string appGuid = "c0a76b5a-12ab-45c5-b9d9-d693faa6e7b9";
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // The Global\ prefix makes the mutex machine-wide, across sessions. The using keeps it
+            // held until Application.Run returns.
+            using (Mutex mutex = new Mutex(false, @"Global\" + appGuid))
+            {
+                // A zero timeout tests without blocking, so a second instance shows the message
+                // and exits.
+                if (!mutex.WaitOne(0, false))
+                {
+                    MessageBox.Show("Needles™ QuickBooks Integrator already running.");
+                    return;
+                }
+                log4net.Config.BasicConfigurator.Configure();
+                Application.Run(new frmSplash());
+            }
+        }
+    }
+}
