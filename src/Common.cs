@@ -24,6 +24,15 @@ namespace SelteTia
         public static  List<MdlPrefix> NeedleNamePrefixes;
         public static ILog Log = LogManager.GetLogger
      (System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// The LinkType of a name or value link: a customer, a vendor, a check or a deposit.
+        /// </summary>
+        public enum EntityLinkType { CUSTOMER = 1, VENDOR = 2, CHECK = 3, DEPOSIT = 4 }
+
+        public enum ProgramType { QB = 1 }
+
+        public enum EntitySyncStatus { SYNCED = 0 }
         
 
         internal static void ExceptionHandler(Exception ex)
@@ -45,6 +54,7 @@ namespace SelteTia
         {
             try
             {
+                Log.Info(LogType + ": " + LogMessage + Environment.NewLine + StackTrace);
             }
             catch (Exception exp)
             {

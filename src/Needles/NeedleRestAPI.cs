@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Security.Claims;
-using SelteTia.Helpers;
 using RestSharp;
 
 namespace SelteTia.Needles

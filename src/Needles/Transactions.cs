@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
-using SelteTia.Helpers;
 
 namespace SelteTia.Needles
 {

@@ -236,6 +236,57 @@ namespace SelteTia.QuickBooks
             return ReturnVal;
         }
 
+        /// <summary>
+        /// Starts a request document as the other classes build theirs and returns its request
+        /// element named requestName, for the caller to fill.
+        /// </summary>
+        public static XmlElement CreateRequest(string requestName)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", Common.XMLEncoding, null));
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + Common.QuickBookVersion + "\""));
+            XmlElement qbXML = doc.CreateElement("QBXML");
+            doc.AppendChild(qbXML);
+            XmlElement qbXMLMsgsRq = doc.CreateElement("QBXMLMsgsRq");
+            qbXML.AppendChild(qbXMLMsgsRq);
+            qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
+            XmlElement request = doc.CreateElement(requestName);
+            qbXMLMsgsRq.AppendChild(request);
+            return request;
+        }
+
+        /// <summary>
+        /// Appends a simple element, or nothing when the value is empty, and returns the parent.
+        /// </summary>
+        public static XmlElement AddElement(XmlElement parent, string tagName, string tagVal)
+        {
+            if (!string.IsNullOrEmpty(tagVal))
+                parent.AppendChild(MakeSimpleElem(parent.OwnerDocument, tagName, tagVal));
+            return parent;
+        }
+
+        /// <summary>
+        /// Sends the document of a request made by CreateRequest and returns the response element
+        /// named responseName with its status, or null when the reply holds no such element.
+        /// </summary>
+        public static XmlNode SendRequest(XmlElement request, string responseName, out int statusCode, out string statusMessage)
+        {
+            statusCode = -1;
+            statusMessage = "";
+            XmlDocument outputXMLDoc = new XmlDocument();
+            outputXMLDoc.LoadXml(ProcessRequest(request.OwnerDocument.OuterXml));
+            XmlNodeList responseList = outputXMLDoc.GetElementsByTagName(responseName);
+            if (responseList.Count != 1)
+                return null;
+
+            XmlNode response = responseList.Item(0);
+            XmlAttributeCollection rsAttributes = response.Attributes;
+            statusCode = Convert.ToInt32(rsAttributes.GetNamedItem("statusCode").Value);
+            statusMessage = rsAttributes.GetNamedItem("statusMessage").Value;
+            Common.ApplicationLog(response.Name + " - " + statusCode, statusMessage, rsAttributes.GetNamedItem("statusSeverity").Value);
+            return response;
+        }
+
         private static XmlElement MakeSimpleElem(XmlDocument doc, string tagName, string tagVal)
         {
             XmlElement elem = doc.CreateElement(tagName);
