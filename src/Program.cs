@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -7,6 +9,10 @@ namespace SelteTia
     static class Program
     {
         private static string appGuid = "c0a76b5a-12ab-45c5-b9d9-d693faa6e7b9";
+
+        // Mono does not share a named mutex between processes, so a running instance also holds
+        // this loopback port, which a second instance cannot take.
+        private static TcpListener instancePort = new TcpListener(IPAddress.Loopback, 52734);
 
         [STAThread]
         static void Main()
@@ -20,13 +26,26 @@ namespace SelteTia
             {
                 // A zero timeout tests without blocking, so a second instance shows the message
                 // and exits.
-                if (!mutex.WaitOne(0, false))
+                if (!mutex.WaitOne(0, false) || !HoldInstancePort())
                 {
                     MessageBox.Show("Needles™ QuickBooks Integrator already running.");
                     return;
                 }
                 log4net.Config.BasicConfigurator.Configure();
                 Application.Run(new frmSplash());
+            }
+        }
+
+        private static bool HoldInstancePort()
+        {
+            try
+            {
+                instancePort.Start();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
             }
         }
     }

@@ -470,9 +470,13 @@ namespace WebApi
             foreach (JObject link in links.OfType<JObject>())
             {
                 JObject copy = (JObject)link.DeepClone();
-                if (string.IsNullOrEmpty(S(copy, "Id")))
-                    copy["Id"] = NewId();
-                Arr("NameLinks").Add(copy);
+                // A name keeps one link of a type to a company file: posting it again replaces it.
+                JToken same = Arr("NameLinks").FirstOrDefault(l => S(l, "NameId") == S(copy, "NameId") && S(l, "LinkType") == S(copy, "LinkType") && Same(S(l, "ExtProgramId"), S(copy, "ExtProgramId")));
+                copy["Id"] = same != null ? S(same, "Id") : string.IsNullOrEmpty(S(copy, "Id")) ? NewId() : S(copy, "Id");
+                if (same != null)
+                    same.Replace(copy);
+                else
+                    Arr("NameLinks").Add(copy);
                 added.Add(copy.DeepClone());
             }
             Save();
