@@ -31,14 +31,14 @@
 //   - change a record: edit it and set its TimeModified to now, or queries with FromModifiedDate
 //     will not see the change;
 //   - void a check: set its Amount and the Amounts of its ExpenseLineRet elements to 0.00 and set
-//     TimeModified to now (a TxnVoidRq request does the same);
+//     TimeModified to now;
 //   - delete a check or deposit: remove its CheckRet / DepositRet and add to DeletedTxns
 //     <TxnDeletedRet><TxnDelType>Check</TxnDelType><TxnID>...</TxnID>
 //       <TimeCreated>...</TimeCreated><TimeDeleted>...</TimeDeleted></TxnDeletedRet>
 //     (a TxnDelRq request does the same).
 //
 // Requests answered: CompanyQuery; Account, Customer, Vendor and PaymentMethod Query/Add/Mod;
-// EntityQuery; Check and Deposit Query/Add/Mod; TxnDeletedQuery, TxnDel, TxnVoid. Anything else is
+// EntityQuery; Check and Deposit Query/Add/Mod; TxnDeletedQuery, TxnDel. Anything else is
 // answered with statusCode 3. Status codes: 0 done, 1 no match, 3100 name in use, 3120 id not found,
 // 3140 invalid reference, 3200 stale edit sequence.
 using System;
@@ -335,10 +335,6 @@ namespace Interop.QBXMLRP2
             else if (name == "TxnDel")
             {
                 DeleteTxn(rq, rs);
-            }
-            else if (name == "TxnVoid")
-            {
-                VoidTxn(rq, rs);
             }
             else if (name.EndsWith("Query") && Kinds.TryGetValue(name.Substring(0, name.Length - 5), out kind))
             {
@@ -665,29 +661,6 @@ namespace Interop.QBXMLRP2
             Emit(rs, deleted["TxnDelType"]);
             Emit(rs, deleted["TxnID"]);
             Emit(rs, deleted["TimeDeleted"]);
-        }
-
-        /// <summary>
-        /// Voids a check or deposit: every line amount and the total become 0.00.
-        /// </summary>
-        private void VoidTxn(XmlElement rq, XmlElement rs)
-        {
-            string type = Required(rq, "TxnVoidType");
-            Kind kind = TxnKind(type);
-            XmlElement old = ById(kind, Required(rq, "TxnID"));
-            XmlElement ret = (XmlElement)old.CloneNode(true);
-            foreach (XmlElement line in Children(ret).Where(e => e.Name == kind.LineRet))
-            {
-                Put(line, kind.LineOrder, El("Amount", "0.00"));
-            }
-            Put(ret, kind.Order, El(kind.Total, "0.00"));
-            string memo = Text(ret, "Memo") ?? "";
-            if (!memo.StartsWith("VOID:"))
-                Put(ret, kind.Order, El("Memo", ("VOID: " + memo).Trim()));
-            Commit(kind, ret, old);
-            Save();
-            Emit(rs, El("TxnVoidType", type));
-            Emit(rs, El("TxnID", Text(ret, "TxnID")));
         }
 
         private static Kind TxnKind(string type)

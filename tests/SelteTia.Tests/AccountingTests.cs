@@ -188,6 +188,15 @@ namespace SelteTia.Tests
         }
 
         [Fact]
+        public void NameWhoseLinkedRecordIsGoneIsAddedAgain()
+        {
+            MdlNameExternalLink link = new QBVendors().QBAddUpdateVendor(Party("n4", false, "", "Acme Imaging"), "80000999-1700000000", company.Worker, 0);
+
+            Assert.NotEqual("80000999-1700000000", link.ExternalObjectId);
+            Assert.Equal("Acme Imaging(77)", new QBVendors().GetVendorById(link.ExternalObjectId).Name);
+        }
+
+        [Fact]
         public void NameInUseGetsTheDoubledSuffix()
         {
             MdlParty party = Party("n3", true, "Mary", "Major");
