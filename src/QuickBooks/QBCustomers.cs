@@ -33,13 +33,7 @@ namespace SelteTia.QuickBooks
                 if (parent == null)
                 {
                     XmlElement customerAdd = NewCustomerAdd(party.IsPerson ? party.FullName : party.LastName);
-                    QBConnection.AddElement(customerAdd, "CompanyName", party.IsPerson ? "" : Common.Truncate(party.FullName, 41));
-                    if (party.IsPerson)
-                    {
-                        QBConnection.AddElement(customerAdd, "FirstName", Common.Truncate(party.FirstName, 25));
-                        QBConnection.AddElement(customerAdd, "MiddleName", Common.Truncate(party.MiddleName, 5));
-                        QBConnection.AddElement(customerAdd, "LastName", Common.Truncate(party.LastName, 25));
-                    }
+                    QBNames.AddTransactionNameFields(customerAdd, party);
                     response = AddCustomer(customerAdd, bgWorker, index);
                 }
                 else

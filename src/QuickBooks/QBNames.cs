@@ -223,6 +223,20 @@ namespace SelteTia.QuickBooks
             return QBConnection.SendRequest(request, entityType + action + "Rs", out statusCode, out statusMessage);
         }
 
+        /// <summary>
+        /// Appends the company or person fields of a check's or deposit's payee, payor or party.
+        /// </summary>
+        internal static void AddTransactionNameFields(XmlElement entity, MdlTransactionNames name)
+        {
+            QBConnection.AddElement(entity, "CompanyName", name.IsPerson ? "" : Common.Truncate(name.FullName, 41));
+            if (name.IsPerson)
+            {
+                QBConnection.AddElement(entity, "FirstName", Common.Truncate(name.FirstName, 25));
+                QBConnection.AddElement(entity, "MiddleName", Common.Truncate(name.MiddleName, 5));
+                QBConnection.AddElement(entity, "LastName", Common.Truncate(name.LastName, 25));
+            }
+        }
+
         private static string ReadText(XmlNode node, string tagName)
         {
             XmlNode child = node.SelectSingleNode("./" + tagName);

@@ -31,13 +31,7 @@ namespace SelteTia.QuickBooks
                 XmlElement vendorAdd = vendorAddRq.OwnerDocument.CreateElement("VendorAdd");
                 vendorAddRq.AppendChild(vendorAdd);
                 QBConnection.AddElement(vendorAdd, "Name", Common.Truncate(payee.FullName, 41));
-                QBConnection.AddElement(vendorAdd, "CompanyName", payee.IsPerson ? "" : Common.Truncate(payee.FullName, 41));
-                if (payee.IsPerson)
-                {
-                    QBConnection.AddElement(vendorAdd, "FirstName", Common.Truncate(payee.FirstName, 25));
-                    QBConnection.AddElement(vendorAdd, "MiddleName", Common.Truncate(payee.MiddleName, 5));
-                    QBConnection.AddElement(vendorAdd, "LastName", Common.Truncate(payee.LastName, 25));
-                }
+                QBNames.AddTransactionNameFields(vendorAdd, payee);
 
                 int statusCode;
                 string statusMessage;
