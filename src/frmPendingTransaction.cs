@@ -1235,8 +1235,12 @@ namespace SelteTia
 
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            // Under mono, Show() on a form hidden while minimized raises Resize with the state still
+            // Minimized, and the handler would hide the form again: keep it out until restored.
+            this.Resize -= frmPendingTransaction_Resize;
             this.Show();
             this.WindowState = FormWindowState.Normal;
+            this.Resize += frmPendingTransaction_Resize;
         }
 
         private void frmPendingTransaction_Resize(object sender, EventArgs e)
