@@ -1236,11 +1236,13 @@ namespace SelteTia
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Under mono, Show() on a form hidden while minimized raises Resize with the state still
-            // Minimized, and the handler would hide the form again: keep it out until restored.
+            // Minimized, and the handler would hide the form again: keep it out until restored,
+            // then run it once for the normal state, which hides the tray icon.
             this.Resize -= frmPendingTransaction_Resize;
             this.Show();
             this.WindowState = FormWindowState.Normal;
             this.Resize += frmPendingTransaction_Resize;
+            frmPendingTransaction_Resize(this, EventArgs.Empty);
         }
 
         private void frmPendingTransaction_Resize(object sender, EventArgs e)
