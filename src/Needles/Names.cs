@@ -30,10 +30,10 @@ namespace SelteTia.Needles
                 do
                 {
                     // companyid goes into the query only when one is given.
-                    string uri = $"/Quickbooks/search/{searchType}/{search}?pageIndex={pageIndex}&pageSize={pageSize}";
+                    string uri = $"/Quickbooks/search/{searchType}/{Uri.EscapeDataString(search)}?pageIndex={pageIndex}&pageSize={pageSize}";
                     if (!string.IsNullOrEmpty(companyId))
                     {
-                        uri = $"/Quickbooks/search/{searchType}/{search}?companyid={companyId}&pageIndex={pageIndex}&pageSize={pageSize}";
+                        uri = $"/Quickbooks/search/{searchType}/{Uri.EscapeDataString(search)}?companyid={companyId}&pageIndex={pageIndex}&pageSize={pageSize}";
                     }
                     // On a non-OK status the page is skipped, totalPages keeps its last value and
                     // paging goes on.
@@ -119,7 +119,7 @@ namespace SelteTia.Needles
 
                 do
                 {
-                    string uri = $"/Quickbooks/namequeue?companyid={companyId}&pageIndex={pageIndex}&pageSize={pageSize}";
+                    string uri = $"/Quickbooks/namequeue?companyid={Uri.EscapeDataString(companyId)}&pageIndex={pageIndex}&pageSize={pageSize}";
                     NeedleAPIResponse response = NeedleRestAPI.Get(uri, Common.NeedleApiUser.AccessToken);
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
@@ -261,7 +261,7 @@ namespace SelteTia.Needles
             try
             {
                 // ListId is a path segment and qbCompanyName is sent as ExtProgramId.
-                string uri = "/Quickbooks/Integrator/Name/" + ListId + "?ExtProgramId=" + qbCompanyName;
+                string uri = "/Quickbooks/Integrator/Name/" + ListId + "?ExtProgramId=" + Uri.EscapeDataString(qbCompanyName);
 
                 string json = JsonConvert.SerializeObject(updateName);
                 NeedleAPIResponse response = NeedleRestAPI.Put(uri, Common.NeedleApiUser.AccessToken, json);

@@ -13,8 +13,7 @@ using RestSharp;
 namespace SelteTia.Needles
 {
     /// <summary>
-    /// Claim type names read from the service's JWT; StaffId is not used for the lookup below,
-    /// which matches ClaimTypes.Sid instead.
+    /// Claim type names read from the service's JWT.
     /// </summary>
     public static class NeedlesClaims
     {
@@ -60,9 +59,9 @@ namespace SelteTia.Needles
 
             string uRL = "/Login";
 
-            // The JSON body is built by concatenation, so a quote or backslash in the user name or
-            // password produces invalid JSON.
-            string body = "{\r\n  \"Username\": \"" + strUser + "\",\r\n  \"Password\": \"" + strPassword + "\"\r\n}";
+            // The user name and password are written as JSON strings, so a quote or backslash in
+            // them is escaped.
+            string body = "{\r\n  \"Username\": " + JsonConvert.ToString(strUser) + ",\r\n  \"Password\": " + JsonConvert.ToString(strPassword) + "\r\n}";
 
             NeedleAPIResponse response = NeedleRestAPI.Post(uRL, "", body);
             if (response.StatusCode == HttpStatusCode.OK)
@@ -86,8 +85,8 @@ namespace SelteTia.Needles
             string url = "users/signin";
             // The credentials go to the sign-in proxy as Base64 of a key/secret object, and that
             // same encoded value is stored in login.Token.
-            string credentialKey = Common.Base64Encode("{key:\"" + strUser + "\", secret:\"" + strPassword + "\"}");
-            string body = "{\"token\": \"" + credentialKey + "\",\"companyId\": \"" + strCompanyId + "\"}";
+            string credentialKey = Common.Base64Encode("{key:" + JsonConvert.ToString(strUser) + ", secret:" + JsonConvert.ToString(strPassword) + "}");
+            string body = "{\"token\": " + JsonConvert.ToString(credentialKey) + ",\"companyId\": " + JsonConvert.ToString(strCompanyId) + "}";
             NeedleAPIResponse response = new NeedleAPIResponse();
 
             // The proxy address comes from the SignInProxy app setting, not from the API base URL,
@@ -177,9 +176,7 @@ namespace SelteTia.Needles
                                     var handler = new JwtSecurityTokenHandler();
                                     var tokenS = handler.ReadToken(jwttoken) as JwtSecurityToken;
                                     login.FirmId = tokenS.Claims.First(claim => claim.Type == NeedlesClaims.FirmId).Value;
-                                    // The user id is matched by the full ClaimTypes.Sid URI, not
-                                    // by the short "Sid" name in NeedlesClaims.
-                                    login.UserId = tokenS.Claims.First(claim => claim.Type == ClaimTypes.Sid).Value;
+                                    login.UserId = tokenS.Claims.First(claim => claim.Type == NeedlesClaims.StaffId).Value;
                                     login.UserName = tokenS.Claims.First(claim => claim.Type == NeedlesClaims.StaffCode).Value;
                                 }
                             }
@@ -228,9 +225,7 @@ namespace SelteTia.Needles
                 if (!string.IsNullOrEmpty(authorization)) // Pass NeedlesToken only if it needs to be
                     httpClient.DefaultRequestHeaders.TryAddWithoutValidation("authorization", "NeedlesToken " + authorization);
 
-                // Encoding.Default is the machine's ANSI code page, unlike the UTF-8 used for
-                // sign-in, so non-ASCII text may be sent differently.
-                using (var content = new StringContent(bodyContent, Encoding.Default, "application/json"))
+                using (var content = new StringContent(bodyContent, Encoding.UTF8, "application/json"))
                 {
                     var result = httpClient.PostAsync(url, content);
                     response.Content = result.Result.Content.ReadAsStringAsync().Result;
@@ -286,7 +281,7 @@ namespace SelteTia.Needles
                 if (!string.IsNullOrEmpty(authorization))
                     httpClient.DefaultRequestHeaders.TryAddWithoutValidation("authorization", "NeedlesToken " + authorization);
 
-                using (var content = new StringContent(bodyContent, Encoding.Default, "application/json"))
+                using (var content = new StringContent(bodyContent, Encoding.UTF8, "application/json"))
                 {
                     var result = httpClient.PutAsync(url, content);
                     response.Content = result.Result.Content.ReadAsStringAsync().Result;
@@ -315,7 +310,7 @@ namespace SelteTia.Needles
                 if (!string.IsNullOrEmpty(authorization))
                     httpClient.DefaultRequestHeaders.TryAddWithoutValidation("authorization", "NeedlesToken " + authorization);
 
-                using (var content = new StringContent(bodyContent, Encoding.Default, "application/json"))
+                using (var content = new StringContent(bodyContent, Encoding.UTF8, "application/json"))
                 {
                     // HttpClient has no DeleteAsync overload that takes a body, so the request
                     // message is built by hand to carry the JSON content.

@@ -32,7 +32,7 @@ namespace SelteTia.Needles
                 int totalPages = 1;
                 do
                 {
-                    string url = "/Quickbooks/checkqueue?companyid=" + companyId + "&pageIndex=" + pageIndex + "&pageSize=" + pageSize;
+                    string url = "/Quickbooks/checkqueue?companyid=" + Uri.EscapeDataString(companyId) + "&pageIndex=" + pageIndex + "&pageSize=" + pageSize;
                     // A non-OK reply leaves totalPages as it was, so the loop still moves on to
                     // the next index instead of retrying the same page.
                     NeedleAPIResponse response = NeedleRestAPI.Get(url, Common.NeedleApiUser.AccessToken);
@@ -144,7 +144,7 @@ namespace SelteTia.Needles
                 int totalPages = 1;
                 do
                 {
-                    string url = "/Quickbooks/depositqueue?companyid=" + companyId + "&pageIndex=" + pageIndex + "&pageSize=" + pageSize;
+                    string url = "/Quickbooks/depositqueue?companyid=" + Uri.EscapeDataString(companyId) + "&pageIndex=" + pageIndex + "&pageSize=" + pageSize;
                     NeedleAPIResponse response = NeedleRestAPI.Get(url, Common.NeedleApiUser.AccessToken);
 
                     if (response.StatusCode == HttpStatusCode.OK)
@@ -359,7 +359,7 @@ namespace SelteTia.Needles
             {
                 //Url
 
-                string url = "/Quickbooks/Integrator/valuepayment/" + txnId + "?QBCompanyName=" + qbCompanyName;
+                string url = "/Quickbooks/Integrator/valuepayment/" + txnId + "?QBCompanyName=" + Uri.EscapeDataString(qbCompanyName);
                 string inputJson = JsonConvert.SerializeObject(updateCheck);
 
                 NeedleAPIResponse response = NeedleRestAPI.Put(url, Common.NeedleApiUser.AccessToken, inputJson);

@@ -94,7 +94,7 @@ namespace WebApi
             var claims = new[]
             {
                 new Claim("FirmId", S(user, "FirmId") ?? ""),
-                new Claim(ClaimTypes.Sid, S(user, "UserId") ?? ""),
+                new Claim("Sid", S(user, "UserId") ?? ""),
                 new Claim("unique_name", S(user, "UserName") ?? "")
             };
             var credentials = new SigningCredentials(Key(), SecurityAlgorithms.HmacSha256);
@@ -212,10 +212,10 @@ namespace WebApi
                 return UpdateValuePayment(seg[3], Q(query, "QBCompanyName"), body);
             if (method == "PUT" && Is(seg, "quickbooks", "integrator", "name", "*"))
                 return UpdateName(seg[3], Q(query, "ExtProgramId"), body);
-            if (method == "GET" && seg.Length >= 3 && Is(seg.Take(3).ToArray(), "quickbooks", "search", "case"))
-                return SearchCases(string.Join("/", seg.Skip(3)), query);
-            if (method == "GET" && seg.Length >= 3 && Is(seg.Take(3).ToArray(), "quickbooks", "search", "name"))
-                return SearchNames(string.Join("/", seg.Skip(3)), query);
+            if (method == "GET" && Is(seg, "quickbooks", "search", "case", "*"))
+                return SearchCases(seg[3], query);
+            if (method == "GET" && Is(seg, "quickbooks", "search", "name", "*"))
+                return SearchNames(seg[3], query);
             if (Is(seg, "quickbooks", "namelinks"))
             {
                 if (method == "GET")

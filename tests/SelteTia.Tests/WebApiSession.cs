@@ -43,6 +43,15 @@ namespace SelteTia.Tests
             }
         }
 
+        /// <summary>
+        /// Replaces the stand-in's value at path, e.g. "Users[0].Secret".
+        /// </summary>
+        public void Set(string path, JToken value)
+        {
+            lock (server.SyncRoot)
+                server.Data.SelectToken(path).Replace(value);
+        }
+
         public void Dispose()
         {
             server.Dispose();

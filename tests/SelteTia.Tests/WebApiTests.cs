@@ -41,6 +41,9 @@ namespace SelteTia.Tests
             MdlLogin refused = NeedleRestAPI.APISignIn("demo", "wrong", "1");
             Assert.False(refused.IsAuthenticated);
             Assert.Equal("User and/or password are incorrect", refused.Message);
+
+            web.Set("Users[0].Secret", "pa\"ss\\word");
+            Assert.True(NeedleRestAPI.APISignIn("demo", "pa\"ss\\word", "1").IsAuthenticated);
         }
 
         [Fact]
@@ -132,6 +135,10 @@ namespace SelteTia.Tests
             Assert.Equal(99.0, (double)web.State("ValuePayments[?(@.Id=='VP-702')].Amount"));
             Assert.Equal("DELETED", (string)web.State("ValuePayments[?(@.Id=='VP-703')].CheckNumber"));
             Assert.True((bool)web.State("ValuePayments[?(@.Id=='VP-703')].IsDeleted"));
+
+            web.Set("ValueLinks[0].ExtProgramId", "Roe & Smith");
+            Assert.True(new Transactions().UpdateCheck(new Dictionary<string, object>() { { "CheckNumber", "1052" } }, links[0].ExternalObjectId, "Roe & Smith"));
+            Assert.Equal("1052", (string)web.State("ValuePayments[?(@.Id=='VP-701')].CheckNumber"));
         }
 
         [Fact]
@@ -149,6 +156,9 @@ namespace SelteTia.Tests
             Assert.Equal("Janet", (string)web.State("Names[?(@.Id=='N-1001')].FirstName"));
             Assert.Equal("555-0123", (string)web.State("Names[?(@.Id=='N-1001')].Phones[?(@.Title=='Home')].FormatNumber"));
             Assert.Equal("billing@acme.example", (string)web.State("Names[?(@.Id=='N-2001')].FirstEmailAccount"));
+
+            web.Set("NameLinks[1].ExtProgramId", "Roe & Smith");
+            Assert.Equal(HttpStatusCode.OK, new Names().UpdateName(new MdlNameUpdate() { Name = new MdlName() { FirstName = "Ann" } }, vendor.ListID, "Roe & Smith").StatusCode);
         }
 
         [Fact]
@@ -161,6 +171,9 @@ namespace SelteTia.Tests
             MdlParty byName = new Names().SearchProviders("1", "name", "Acme").Single();
             Assert.Equal("N-2001", byName.Id);
             Assert.Equal(2, byName.NameExternalLink.Single().LinkType);
+
+            web.Set("Names[2].FullName", "A/B Court Reporting");
+            Assert.Equal("N-2001", new Names().SearchProviders("1", "name", "A/B").Single().Id);
         }
 
         [Fact]
@@ -198,6 +211,8 @@ namespace SelteTia.Tests
             MdlLogin login = NeedleRestAPI.GetLogin("demo", "demo123");
             Assert.True(login.IsAuthenticated);
             Assert.Null(NeedleRestAPI.GetLogin("demo", "wrong"));
+            web.Set("Users[0].Secret", "pa\"ss\\word");
+            Assert.True(NeedleRestAPI.GetLogin("demo", "pa\"ss\\word").IsAuthenticated);
 
             Assert.Equal(HttpStatusCode.OK, NeedleRestAPI.EnableIntegration(login.AccessToken).StatusCode);
         }
