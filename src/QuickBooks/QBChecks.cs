@@ -2,6 +2,7 @@ using SelteTia.Needles;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -36,10 +37,10 @@ namespace SelteTia.QuickBooks
                 qbxmlMsgsRq.AppendChild(checkQueryRq);
                 
                 //Set attributes
-                checkQueryRq.AppendChild(MakeSimpleElem(doc, "ListID", Id));
+                checkQueryRq.AppendChild(MakeSimpleElem(doc, "TxnID", Id));
                 // IncludeRetElement limits the reply to the listed fields, so a field read below
                 // has to be named here as well or it comes back missing.
-                checkQueryRq.AppendChild(MakeSimpleElem(doc, "IncludeRetElement", "ListID"));
+                checkQueryRq.AppendChild(MakeSimpleElem(doc, "IncludeRetElement", "TxnID"));
                 checkQueryRq.AppendChild(MakeSimpleElem(doc, "IncludeRetElement", "EditSequence"));
                 checkQueryRq.AppendChild(MakeSimpleElem(doc, "IncludeRetElement", "Name"));
                 checkQueryRq.AppendChild(MakeSimpleElem(doc, "IncludeRetElement", "FullName"));
@@ -82,13 +83,13 @@ namespace SelteTia.QuickBooks
                             vendor = new MdlQBEntity();
                             XmlNode subNode = vendorList.Item(i);
                             vendor.EntityType = "Check";
-                            // ListID, EditSequence, Name and FullName are read without a null
-                            // check, so a reply missing any of them throws and the exception is
-                            // rethrown.
-                            vendor.ListID = subNode.SelectSingleNode("./ListID").InnerText;
+                            // TxnID and EditSequence are read without a null check, so a reply
+                            // missing either throws and the exception is rethrown. A check has no
+                            // Name or FullName, so those stay null.
+                            vendor.ListID = subNode.SelectSingleNode("./TxnID").InnerText;
                             vendor.EditSequence = subNode.SelectSingleNode("./EditSequence").InnerText;
-                            vendor.Name = subNode.SelectSingleNode("./Name").InnerText;
-                            vendor.FullName = subNode.SelectSingleNode("./FullName").InnerText;
+                            vendor.Name = subNode.SelectSingleNode("./Name")?.InnerText;
+                            vendor.FullName = subNode.SelectSingleNode("./FullName")?.InnerText;
                             // The remaining fields are optional in the reply and keep their
                             // defaults when absent.
                             if (subNode.SelectSingleNode("./IsActive") != null)
@@ -280,7 +281,7 @@ namespace SelteTia.QuickBooks
                     accountRef1.AppendChild(MakeSimpleElem(doc, "FullName", expenseAccountFullName));
                     // The amount is formatted with two decimals and no grouping; for example,
                     // 1234.5 becomes "1234.50".
-                    expenseLineAdd.AppendChild(MakeSimpleElem(doc, "Amount", amt.ToString("###0.00")));
+                    expenseLineAdd.AppendChild(MakeSimpleElem(doc, "Amount", amt.ToString("###0.00", CultureInfo.InvariantCulture)));
 
                     eMemo = Common.Truncate(eMemo.Trim(), 4000);
                     expenseLineAdd.AppendChild(MakeSimpleElem(doc, "Memo", eMemo));
@@ -363,11 +364,11 @@ namespace SelteTia.QuickBooks
                                     }
                                     QBAccounts account = new QBAccounts();
                                     // After the account is created, the whole check is sent again
-                                    // as an add, because qbTxnId is passed as "". If the next
+                                    // with the same qbTxnId, so an update stays an update. If the next
                                     // missing account is a different one, this recursion repeats,
                                     // once for each missing account.
                                     if (account.AddAccount(Name, fullName, AccountType, bgWorker))
-                                        qbResponse = QBAddUpdateCheck(check, expenseLines, "", bgWorker, index);
+                                        qbResponse = QBAddUpdateCheck(check, expenseLines, qbTxnId, bgWorker, index);
                                     else
                                     {
                                         bgWorker.ReportProgress(index, statusMessage);
@@ -402,7 +403,7 @@ namespace SelteTia.QuickBooks
                                     }
                                     QBAccounts account = new QBAccounts();
                                     if (account.AddAccount(Name, fullName, AccountType, bgWorker))
-                                        qbResponse = QBAddUpdateCheck(check, expenseLines, "", bgWorker, index);
+                                        qbResponse = QBAddUpdateCheck(check, expenseLines, qbTxnId, bgWorker, index);
                                     else
                                     {
                                         bgWorker.ReportProgress(index, statusMessage);
@@ -453,6 +454,8 @@ namespace SelteTia.QuickBooks
                             bgWorker.ReportProgress(index, statusMessage);
                         }
                     }
+                    else
+                        bgWorker.ReportProgress(index, statusMessage);
                 }
             }
             catch (Exception ex)

@@ -119,8 +119,9 @@ namespace SelteTia.QuickBooks
             }
             catch (System.Runtime.InteropServices.COMException ex)
             {
-                // Even when ending the session fails, the connection is closed and the processor
-                // dropped, so no half-open state remains; the ticket is left set in that case.
+                // Even when ending the session fails, the ticket is cleared, the connection closed
+                // and the processor dropped, so no half-open state remains.
+                m_ticket = null;
                 if (m_ReqProcess != null)
                 {
                     m_ReqProcess.CloseConnection();

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using SelteTia.Needles;
@@ -30,9 +31,9 @@ namespace SelteTia.QuickBooks
                 XmlElement DepositQueryRq = requestXmlDoc.CreateElement("DepositQueryRq");
                 qbxmlMsgsRq.AppendChild(DepositQueryRq);
 
-                DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "ListID", Id));
+                DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "TxnID", Id));
                 
-                DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "IncludeRetElement", "ListID"));
+                DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "IncludeRetElement", "TxnID"));
                 DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "IncludeRetElement", "EditSequence"));
                 DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "IncludeRetElement", "Name"));
                 DepositQueryRq.AppendChild(MakeSimpleElem(requestXmlDoc, "IncludeRetElement", "FullName"));
@@ -72,12 +73,13 @@ namespace SelteTia.QuickBooks
                             Deposit = new MdlQBEntity();
                             XmlNode AccountNode = AccountNodelst.Item(i);
                             Deposit.EntityType = "Deposit";
-                            // ListID, EditSequence, Name and FullName are read without a null
-                            // check, so a missing element throws; the other fields are optional.
-                            Deposit.ListID = AccountNode.SelectSingleNode("./ListID").InnerText;
+                            // TxnID and EditSequence are read without a null check, so a missing
+                            // element throws; the other fields are optional, and a deposit has no
+                            // Name or FullName.
+                            Deposit.ListID = AccountNode.SelectSingleNode("./TxnID").InnerText;
                             Deposit.EditSequence = AccountNode.SelectSingleNode("./EditSequence").InnerText;
-                            Deposit.Name = AccountNode.SelectSingleNode("./Name").InnerText;
-                            Deposit.FullName = AccountNode.SelectSingleNode("./FullName").InnerText;
+                            Deposit.Name = AccountNode.SelectSingleNode("./Name")?.InnerText;
+                            Deposit.FullName = AccountNode.SelectSingleNode("./FullName")?.InnerText;
                             if (AccountNode.SelectSingleNode("./IsActive") != null)
                             {
                                 Deposit.IsActive = Convert.ToBoolean(AccountNode.SelectSingleNode("./IsActive").InnerText);
@@ -239,7 +241,7 @@ namespace SelteTia.QuickBooks
                 PaymentMethodRef.AppendChild(MakeSimpleElem(requestXmlDoc, "FullName", "Check"));
 
                 //Amount, line amount
-                DepositLineAdd.AppendChild(MakeSimpleElem(requestXmlDoc, "Amount", DepositRet_Amount.ToString("###0.00")));
+                DepositLineAdd.AppendChild(MakeSimpleElem(requestXmlDoc, "Amount", DepositRet_Amount.ToString("###0.00", CultureInfo.InvariantCulture)));
 
                 string inputXmlStr = requestXmlDoc.OuterXml;
                 string responseXmlStr = QBConnection.ProcessRequest(inputXmlStr);
@@ -303,7 +305,7 @@ namespace SelteTia.QuickBooks
 
                                     QBAccounts customerAct = new QBAccounts();
                                     if (customerAct.AddAccount(actName, parentAccount, actType, bgWorker))
-                                        ret = QBAddUpdateDeposit(deposit, "", bgWorker, index);
+                                        ret = QBAddUpdateDeposit(deposit, qbTxnId, bgWorker, index);
                                     else
                                     {
                                         bgWorker.ReportProgress(index, statusMessage);                                        
@@ -338,7 +340,7 @@ namespace SelteTia.QuickBooks
                                         // The payment method name comes from the quoted part of
                                         // the message; if adding it fails, nothing is reported and
                                         // the result stays null.
-                                        ret = QBAddUpdateDeposit(deposit, "", bgWorker, index);
+                                        ret = QBAddUpdateDeposit(deposit, qbTxnId, bgWorker, index);
                                     }
                                 }
                             }
@@ -383,6 +385,8 @@ namespace SelteTia.QuickBooks
                             bgWorker.ReportProgress(index, statusMessage);
                         }
                     }
+                    else
+                        bgWorker.ReportProgress(index, statusMessage);
                 }
 
             }

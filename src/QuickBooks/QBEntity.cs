@@ -25,13 +25,13 @@ namespace SelteTia.QuickBooks
                     if (party.IsPerson)
                     {
                         // A customer is looked up as a sub-customer named by the case, for example
-                        // "Jane Roe:1234". Without a case number, a person is looked up by full
-                        // name and any other party by last name.
+                        // "Jane Roe:1234". A person is looked up under its full name and any other
+                        // party under its last name.
                         party_FullName = string.IsNullOrEmpty(caseNumber) ? party.FullName : party.FullName + ":" + caseNumber;
                     }
                     else
                     {
-                        party_FullName = string.IsNullOrEmpty(caseNumber) ? party.LastName : party.FullName + ":" + caseNumber;
+                        party_FullName = string.IsNullOrEmpty(caseNumber) ? party.LastName : party.LastName + ":" + caseNumber;
                     }
                 }
                 //Create the QBXML Request Document

@@ -9,8 +9,7 @@
 // code the program turns into its "You must have QuickBooks running..." message.
 //
 // File format (see sample-company.xml). Each record is stored as the Ret element that a query
-// returns, and answers are copies of it (a CheckRet / DepositRet answer also gets ListID = TxnID,
-// Name and FullName = the payee, which the program reads):
+// returns, and answers are copies of it:
 //   <CompanyFile>
 //     <CompanyRet><CompanyName>...</CompanyName></CompanyRet>
 //     <Accounts>       AccountRet ...       </Accounts>
@@ -65,7 +64,7 @@ namespace Interop.QBXMLRP2
 
         // Fields that a request never sets directly: the stand-in computes them.
         private static readonly string[] ListSkip = { "ListID", "TimeCreated", "TimeModified", "EditSequence", "Name", "FullName", "ParentRef", "Sublevel" };
-        private static readonly string[] TxnSkip = { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "Amount", "DepositTotal", "ListID", "Name", "FullName" };
+        private static readonly string[] TxnSkip = { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "Amount", "DepositTotal" };
         private static readonly string[] LineSkip = { "TxnLineID" };
 
         /// <summary>
@@ -105,14 +104,14 @@ namespace Interop.QBXMLRP2
             {
                 Name = "Check", Section = "Checks", Ret = "CheckRet", Txn = true, Total = "Amount",
                 LineAdd = "ExpenseLineAdd", LineMod = "ExpenseLineMod", LineRet = "ExpenseLineRet",
-                Order = new[] { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "AccountRef", "PayeeEntityRef", "RefNumber", "TxnDate", "Amount", "Memo", "IsToBePrinted", "ListID", "Name", "FullName" },
+                Order = new[] { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "AccountRef", "PayeeEntityRef", "RefNumber", "TxnDate", "Amount", "Memo", "IsToBePrinted" },
                 LineOrder = new[] { "TxnLineID", "AccountRef", "Amount", "Memo", "CustomerRef" }
             },
             new Kind
             {
                 Name = "Deposit", Section = "Deposits", Ret = "DepositRet", Txn = true, Total = "DepositTotal",
                 LineAdd = "DepositLineAdd", LineMod = "DepositLineMod", LineRet = "DepositLineRet",
-                Order = new[] { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "TxnDate", "DepositToAccountRef", "Memo", "DepositTotal", "ListID", "Name", "FullName" },
+                Order = new[] { "TxnID", "TimeCreated", "TimeModified", "EditSequence", "TxnNumber", "TxnDate", "DepositToAccountRef", "Memo", "DepositTotal" },
                 LineOrder = new[] { "TxnLineID", "EntityRef", "AccountRef", "Memo", "CheckNumber", "PaymentMethodRef", "Amount" }
             },
         }.ToDictionary(k => k.Name);
@@ -402,32 +401,23 @@ namespace Interop.QBXMLRP2
         }
 
         /// <summary>
-        /// Adds a copy of a stored element to a response. A transaction also gets ListID (= TxnID),
-        /// Name and FullName (its payee or first line entity) so the program can read it like a list
-        /// record; the file does not store them.
+        /// Adds a copy of a stored element to a response.
         /// </summary>
         private static void Emit(XmlElement rs, XmlElement ret)
         {
-            XmlElement copy = (XmlElement)rs.AppendChild(rs.OwnerDocument.ImportNode(ret, true));
-            Kind kind = Kinds.Values.FirstOrDefault(k => k.Txn && k.Ret == ret.Name);
-            if (kind != null)
-            {
-                string who = Text(copy, "PayeeEntityRef/FullName") ?? Text(copy, kind.LineRet + "/EntityRef/FullName")
-                    ?? Text(copy, "DepositToAccountRef/FullName") ?? "";
-                Put(copy, kind.Order, El(rs.OwnerDocument, "ListID", Text(copy, "TxnID")));
-                Put(copy, kind.Order, El(rs.OwnerDocument, "Name", who));
-                Put(copy, kind.Order, El(rs.OwnerDocument, "FullName", who));
-            }
+            rs.AppendChild(rs.OwnerDocument.ImportNode(ret, true));
         }
 
         private IEnumerable<XmlElement> Find(Kind kind, XmlElement rq)
         {
+            if (kind.Txn && rq["ListID"] != null)
+                throw new QbFail(3, rq.Name + " has no ListID: a transaction is found by its TxnID.");
             return Records(kind.Section).Where(r => Matches(kind, r, rq));
         }
 
         private static bool Matches(Kind kind, XmlElement rec, XmlElement rq)
         {
-            List<string> ids = Texts(rq, "ListID").Concat(Texts(rq, "TxnID")).ToList();
+            List<string> ids = Texts(rq, kind.Txn ? "TxnID" : "ListID");
             List<string> names = Texts(rq, kind.Txn ? "RefNumber" : "FullName");
             if (ids.Count > 0 || names.Count > 0)
             {
@@ -891,7 +881,7 @@ namespace Interop.QBXMLRP2
         {
             decimal d;
             NumberStyles style = NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite;
-            if (decimal.TryParse(s, style, Inv, out d) || decimal.TryParse(s, style, CultureInfo.CurrentCulture, out d))
+            if (decimal.TryParse(s, style, Inv, out d))
                 return d;
             throw new QbFail(3, "The amount \"" + s + "\" is not a number.");
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Xml;
 using SelteTia;
 using SelteTia.Needles;
@@ -80,6 +82,12 @@ namespace SelteTia.Tests
             Assert.NotNull(new QBChecks().QBAddUpdateCheck(check, Lines(check), "", company.Worker, 0));
             Assert.Single(new QBVendors().GetVendorList("Acme Court Reporting"));
             Assert.Single(new QBCustomers().GetCustomerList("Jane Roe:1234"));
+
+            // A company party's case customer is filed and found again under its last name.
+            check.CheckRequest.Party.Name = new MdlTransactionNames() { FullName = "Northside Medical Group LLC", LastName = "Northside Medical Group" };
+            new QBChecks().QBAddUpdateCheck(check, Lines(check), "", company.Worker, 0);
+            link = new QBChecks().QBAddUpdateCheck(check, Lines(check), "", company.Worker, 0);
+            Assert.Equal("Northside Medical Group:1234", CheckRet(link.ExternalObjectId).SelectSingleNode("ExpenseLineRet/CustomerRef/FullName").InnerText);
         }
 
         [Fact]
@@ -96,6 +104,13 @@ namespace SelteTia.Tests
             Assert.Equal("Expense", accounts.Single(a => a.FullName == "Case Costs:Filing Fees").AccountType);
             Assert.Contains(accounts, a => a.FullName == "Case Costs");
             Assert.Equal("Case Costs:Filing Fees", CheckRet(link.ExternalObjectId).SelectSingleNode("ExpenseLineRet/AccountRef/FullName").InnerText);
+
+            // Posted again under its transaction id with another missing account, the check is
+            // modified in place.
+            check.CheckRequest.DebitAccount = "Case Costs:Court Fees";
+            Assert.Equal(link.ExternalObjectId, new QBChecks().QBAddUpdateCheck(check, Lines(check), link.ExternalObjectId, company.Worker, 0).ExternalObjectId);
+            Assert.Equal("Case Costs:Court Fees", CheckRet(link.ExternalObjectId).SelectSingleNode("ExpenseLineRet/AccountRef/FullName").InnerText);
+            Assert.Single(company.Send("<CheckQueryRq />").SelectNodes("CheckRet"));
         }
 
         [Fact]
@@ -134,15 +149,37 @@ namespace SelteTia.Tests
                 }
             };
 
-            MdlValueExternalLink link = new QBDeposits().QBAddUpdateDeposit(deposit, "", company.Worker, 0);
+            // Amounts are written with a decimal point whatever the machine's culture.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            MdlValueExternalLink link;
+            try
+            {
+                link = new QBDeposits().QBAddUpdateDeposit(deposit, "", company.Worker, 0);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.NotNull(link);
             Assert.Equal(4, link.LinkType);
             Assert.Equal("vp9", link.ValuePayment);
-            Assert.Equal("0", company.Send("<PaymentMethodQueryRq><FullName>Check</FullName></PaymentMethodQueryRq>").GetAttribute("statusCode"));
+            XmlElement method = company.Send("<PaymentMethodQueryRq><FullName>Check</FullName></PaymentMethodQueryRq>");
+            Assert.Equal("0", method.GetAttribute("statusCode"));
             XmlNode line = company.Send("<DepositQueryRq><TxnID>" + link.ExternalObjectId + "</TxnID></DepositQueryRq>").SelectSingleNode("DepositRet/DepositLineRet");
             Assert.Equal("Jane Roe:1234", line.SelectSingleNode("EntityRef/FullName").InnerText);
             Assert.Equal("7781", line.SelectSingleNode("CheckNumber").InnerText);
+            Assert.Equal("5000.00", line.SelectSingleNode("Amount").InnerText);
+
+            // With its payment method renamed and a new credit account, posting it again under its
+            // transaction id creates both and modifies the deposit in place.
+            company.Send("<PaymentMethodModRq><PaymentMethodMod><ListID>" + method.SelectSingleNode("PaymentMethodRet/ListID").InnerText + "</ListID><EditSequence>" + method.SelectSingleNode("PaymentMethodRet/EditSequence").InnerText + "</EditSequence><Name>Cheque</Name></PaymentMethodMod></PaymentMethodModRq>");
+            deposit.DepositRequest.CreditAccount = "Referral Income";
+            Assert.Equal(link.ExternalObjectId, new QBDeposits().QBAddUpdateDeposit(deposit, link.ExternalObjectId, company.Worker, 0).ExternalObjectId);
+            XmlNodeList deposits = company.Send("<DepositQueryRq />").SelectNodes("DepositRet");
+            Assert.Single(deposits);
+            Assert.Equal("Referral Income", deposits[0].SelectSingleNode("DepositLineRet/AccountRef/FullName").InnerText);
         }
 
         static MdlParty Party(string id, bool isPerson, string first, string last)
@@ -210,6 +247,20 @@ namespace SelteTia.Tests
 
     public class ConnectionTests
     {
+        [Fact]
+        public void SessionWhoseEndFailedIsBegunAgain()
+        {
+            using (CompanyFile company = new CompanyFile())
+            {
+                // The accounting program ends the session first, so ending it here fails.
+                QBConnection.ReqProcess.EndSession(QBConnection.Ticket);
+                Assert.Throws<COMException>(() => QBConnection.EndQBSession());
+
+                QBConnection.StartQBSession(company.FileName);
+                Assert.Equal("Sample Law Firm", QBConnection.GetCompanyName());
+            }
+        }
+
         [Fact]
         public void NoOpenCompanyFileGivesTheRunningMessage()
         {
