@@ -118,7 +118,7 @@ namespace SelteTia
                     }
                     else
                     {
-                        if (strControlText.IndexOf(".") > 0 && (intChar == 46))
+                        if (strControlText.IndexOf(".") >= 0 && (intChar == 46))
                             return true;
                         else if ((strControlText.Contains("-")) && (intChar == 45))
                             return true;

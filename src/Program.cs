@@ -20,8 +20,8 @@ namespace SelteTia
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // The Global\ prefix makes the mutex machine-wide, across sessions. The using keeps it
-            // held until Application.Run returns.
+            // The Global\ prefix makes the mutex machine-wide, across sessions. It is held until
+            // Application.Run returns and then released, so it is not left abandoned.
             using (Mutex mutex = new Mutex(false, @"Global\" + appGuid))
             {
                 // A zero timeout tests without blocking, so a second instance shows the message
@@ -33,6 +33,7 @@ namespace SelteTia
                 }
                 log4net.Config.BasicConfigurator.Configure();
                 Application.Run(new frmSplash());
+                mutex.ReleaseMutex();
             }
         }
 

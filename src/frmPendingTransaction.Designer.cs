@@ -183,8 +183,8 @@ namespace SelteTia
             // lblFileName
             // 
             this.lblFileName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblFileName.ForeColor = System.Drawing.Color.White;
-            this.lblFileName.Location = new System.Drawing.Point(925, 18);
+            this.lblFileName.ForeColor = System.Drawing.Color.Black;
+            this.lblFileName.Location = new System.Drawing.Point(376, 18);
             this.lblFileName.Name = "lblFileName";
             this.lblFileName.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.lblFileName.Size = new System.Drawing.Size(624, 13);

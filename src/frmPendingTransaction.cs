@@ -426,6 +426,7 @@ namespace SelteTia
                         // Console app
                         System.Environment.Exit(0);
                     }
+                    return;
                 }
 
                 lblFileName.Text = "Connected To : " + Common.Settings.QBCompanyName;
@@ -1061,8 +1062,8 @@ namespace SelteTia
                 if (setting.LogOut)
                 {
                     // Logging out hides this form and shows the login dialog modally.
-                    if (!bgWorkerQBPost.IsBusy) bgWorkerQBPost.CancelAsync();
-                    if (!bgWorkerTimer.IsBusy) bgWorkerTimer.CancelAsync();
+                    if (bgWorkerQBPost.IsBusy) bgWorkerQBPost.CancelAsync();
+                    if (bgWorkerTimer.IsBusy) bgWorkerTimer.CancelAsync();
                     this.Hide();
                     frmLogin login = new frmLogin();
                     login.BringToFront();
@@ -1448,13 +1449,14 @@ namespace SelteTia
 
                     if (Common.Settings.QBTransactionCombinePayee)
                     {
-                        // Grouping is by Payee.FullName across the whole fetched queue; there is
-                        // no selection in this path.
-                        IEnumerable<string> payeeNameList = results.Select(st => st.CheckRequest.Payee.FullName).Distinct();
+                        // Grouping is by Payee.FullName across the items of the fetched queue that
+                        // have a check request; there is no selection in this path.
+                        IEnumerable<string> payeeNameList = results.Where(st => st.CheckRequest != null).Select(st => st.CheckRequest.Payee.FullName).Distinct();
                         foreach (string strPayeeName in payeeNameList)
                         {
-                            IEnumerable<MdlCheckPayload> sortedResults = results.Where(st => st.CheckRequest.Payee.FullName == strPayeeName);
+                            IEnumerable<MdlCheckPayload> sortedResults = results.Where(st => st.CheckRequest != null && st.CheckRequest.Payee.FullName == strPayeeName);
                             List<MdlQBExpenseLines> lstExpenses = new List<MdlQBExpenseLines>();
+                            List<MdlCheckPayload> postedResults = new List<MdlCheckPayload>();
 
                             foreach (MdlCheckPayload value in sortedResults)
                             {
@@ -1494,7 +1496,7 @@ namespace SelteTia
                                     if (obj.CheckRequest.ValuePayment != null && obj.CheckRequest.ValuePayment.ContainsKey("Id")) valuePayment = Convert.ToString(obj.CheckRequest.ValuePayment["Id"]);
                                 }
                                 // Items missing a payment id, either account, the payee or the
-                                // party get no expense line.
+                                // party get no expense line and stay in the queue.
                                 if (string.IsNullOrEmpty(valuePayment) || string.IsNullOrEmpty(CreditAccount) || string.IsNullOrEmpty(Payee) || string.IsNullOrEmpty(DebitAccount) || string.IsNullOrEmpty(Party))
                                 {
                                     continue;
@@ -1515,7 +1517,10 @@ namespace SelteTia
                                     Party = obj.CheckRequest.Party.Name,
                                     CaseNumber = obj.CheckRequest.CaseNumber
                                 });
+                                postedResults.Add(obj);
                             }
+                            if (postedResults.Count == 0)
+                                continue;
 
                             // Example: lines of 100 and 25.5 give 125.5, shown as "125.50". The
                             // format has no group separator, so 1234.5 shows as "1234.50".
@@ -1527,11 +1532,11 @@ namespace SelteTia
                             bgWorkerTimer.ReportProgress(0, progressText);
 
                             // The first payload of the group heads the check, and the single
-                            // returned link is recorded for every payload in the group.
+                            // returned link is recorded for every payload that has a line in it.
                             MdlValueExternalLink valueExLink = qbCheck.QBAddUpdateCheck(sortedResults.ToList()[0], lstExpenses, "", bgWorkerTimer, 0);
                             if (valueExLink != null)
                             {
-                                foreach (MdlCheckPayload cVal in sortedResults)
+                                foreach (MdlCheckPayload cVal in postedResults)
                                 {
                                     MdlCheckPayload obj = cVal;
 
@@ -1928,7 +1933,8 @@ namespace SelteTia
 
         private void button1_Click(object sender, EventArgs e)
         {
-            bgWorkerTimer.RunWorkerAsync();
+            if (!bgWorkerTimer.IsBusy)
+                bgWorkerTimer.RunWorkerAsync();
         }
 
         private void btnCheckNext_Click(object sender, EventArgs e)
